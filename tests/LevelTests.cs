@@ -190,6 +190,7 @@ public class LevelTests
 		Engine.Run(Time.deltaTime);
 		Assert.Equal((float) 1, fade.alpha);
 		Engine.Run((float) 1);
+		Assert.Equal((float) 1, fade.alpha);
 		Assert.Equal("Load11", Application.loadedLevelName);
 	}
 
