@@ -37,10 +37,10 @@ public class WoronOff : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		StartCoroutine(this.idle());
+		StartCoroutine(this.takeOff());
 	}
 	
-	public virtual IEnumerator idle()
+	public virtual IEnumerator takeOff()
 	{
 		this.Woron.GetComponent<Animation>().clip = this.WorAnimWzlet;
 		this.Woron.GetComponent<Animation>().Play();
@@ -48,10 +48,10 @@ public class WoronOff : MonoBehaviour
 		this.Woron2.GetComponent<Animation>().Play();
 		// Both birds get the same clip, so one wait on its length covers both.
 		yield return new WaitForSeconds(this.WorAnimWzlet.length);
-		StartCoroutine(this.idle2());
+		StartCoroutine(this.fly());
 	}
 	
-	public virtual IEnumerator idle2()
+	public virtual IEnumerator fly()
 	{
 		this.Woron.GetComponent<Animation>().clip = this.WorAnimFliy;
 		this.Woron.GetComponent<Animation>().Play();

@@ -31,10 +31,10 @@ public class WoronZadUP : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		StartCoroutine(this.idle());
+		StartCoroutine(this.takeOff());
 	}
 	
-	public virtual IEnumerator idle()
+	public virtual IEnumerator takeOff()
 	{
 		this.Woron.GetComponent<Animation>().clip = this.WorAnimWzlet;
 		this.Woron.GetComponent<Animation>().Play();
@@ -43,10 +43,10 @@ public class WoronZadUP : MonoBehaviour
 		yield return new WaitForSeconds(this.WorAnimWzlet.length);
 		this.Sound.GetComponent<AudioSource>().clip = this.SaundOpen;
 		this.Sound.GetComponent<AudioSource>().PlayOneShot(this.SaundOpen, 0.800000f);
-		StartCoroutine(this.idle2());
+		StartCoroutine(this.fly());
 	}
 	
-	public virtual IEnumerator idle2()
+	public virtual IEnumerator fly()
 	{
 		this.Woron.GetComponent<Animation>().clip = this.WorAnimFliy;
 		this.Woron.GetComponent<Animation>().Play();
